@@ -85,11 +85,11 @@ public class Level {
 
 	static void Main() {
 		Level level = new Level();
+		Tilter tilter = level.m_board.GetComponent<Tilter>();
 		string line;
 		for (int frame = 1; Application.loadedLevelName == null && (line = Console.ReadLine()) != null; frame++) {
 			string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			level.Frame(float.Parse(parts[0]), float.Parse(parts[1]), parts.Length > 2 ? parts[2] : null);
-			Tilter tilter = level.m_board.GetComponent<Tilter>();
 			Console.WriteLine("{0}: sphere {1}, tilt {2} {3}, camera {4:F2}", frame, level.m_sphere.transform.position, tilter.m_targetX, tilter.m_targetZ, level.m_camera.transform.position.y);
 		}
 		if (Application.loadedLevelName != null) Console.WriteLine("Loaded " + Application.loadedLevelName);
