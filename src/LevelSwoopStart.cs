@@ -17,8 +17,7 @@ public class LevelSwoopStart : MonoBehaviour {
 	void LateUpdate () {
 		transform.position = new Vector3(transform.position.x, Mathf.Lerp(transform.position.y, m_startHeight, m_heightDampening*Time.deltaTime), transform.position.z);
 		
-		// Unsigned check: a camera that starts above m_height never satisfies it until it drops
-		// below the start height.
+		// Signed check: a camera whose scene height is above m_height passes it at once and snaps back.
 		if (transform.position.y - m_startHeight < 0.05f)
 		{
 			transform.position = new Vector3(transform.position.x, m_startHeight, transform.position.z);
