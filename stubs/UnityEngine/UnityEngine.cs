@@ -8,7 +8,7 @@ namespace UnityEngine {
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			Component copy = (Component)original.MemberwiseClone();
-			copy.gameObject = new GameObject(((Component)original).gameObject.name);
+			copy.gameObject = new GameObject(copy.gameObject.name);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.gameObject.m_components.Add(copy);
